@@ -111,17 +111,17 @@ public class LabelVerClickControl
                 break;
         }
     }
-    private void ckick0(bool init)
+    private void click0(bool init)
     {
         // A gap under two seconds since the last counted click extends the run. A longer gap, or
         // the first click ever (latestTime is MinValue), starts a new run at 1.
         if ((System.DateTime.Now - latestTime).TotalSeconds < ClickTime)
             SetNextAction(clickn);
         else
-            SetNextAction(ckick1);
+            SetNextAction(click1);
     }
 
-    private void ckick1(bool init)
+    private void click1(bool init)
     {
         if (init)
         {
@@ -146,14 +146,14 @@ public class LabelVerClickControl
     private void clickn_dec(bool init)
     {
         // The count is checked before this click is counted, so the click after the seventh quick
-        // click reaches ckick_mh. That click is neither timed nor counted.
+        // click reaches click_mode_check. That click is neither timed nor counted.
         if (m_count == SCRT)
-            SetNextAction(ckick_mh);
+            SetNextAction(click_mode_check);
         else
-            SetNextAction(ckick0);
+            SetNextAction(click0);
     }
 
-    private void ckick_success(bool init)
+    private void click_success(bool init)
     {
         if (init)
         {
@@ -165,15 +165,15 @@ public class LabelVerClickControl
             SetNextAction(end);
     }
 
-    private void ckick_mh(bool init)
+    private void click_mode_check(bool init)
     {
         if (mode == Message_ahj.Touki())
-            SetNextAction(ckick_success);
+            SetNextAction(click_success);
         else
-            SetNextAction(ckick_cancel);
+            SetNextAction(click_cancel);
     }
 
-    private void ckick_cancel(bool init)
+    private void click_cancel(bool init)
     {
         // Outside Touki mode, reaching seven clicks only clears the count, and no dialog opens.
         if (init)
