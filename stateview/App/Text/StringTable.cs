@@ -1,6 +1,4 @@
-using System.Runtime.InteropServices;
 using System.Text;
-using System.Windows.Forms;
 
 namespace App.Text
 {
@@ -9,7 +7,6 @@ namespace App.Text
     /// and caches the result. Each slice starts where the one before it ends: 0+2=2, 2+38=40,
     /// 40+17=57, and so on.
     /// </summary>
-    [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
     class StringTable
     {
         /// <summary>
